@@ -1,0 +1,110 @@
+using Microsoft.Win32;
+
+namespace FastDDNS.net
+{
+    /// <summary>
+    /// Holds the client settings as static state shared by the whole process, so every caller sees
+    /// the values last loaded by GetInfo or assigned directly.
+    /// </summary>
+    public class ConfigInfo
+    {
+        public static string strMSG { get; set; }
+        public static string strHostname { get; set; }
+        public static string strUsername { get; set; }
+        public static string strPassword { get; set; }
+        public static string strTimeUpdate { get; set; }
+        public static string DeviceID { get; set; }
+        public static string strIP { get; set; }
+
+        /// <summary>
+        /// Username, password and host name are always written, even when empty, but an empty or
+        /// null IP or TimeUpdate leaves the stored value untouched.
+        /// </summary>
+        public static void SaveReg(string Username, string Password, string HostName,string IP, string TimeUpdate)
+        {
+            //Lưu vào Registry
+            ConfigInfo.WriteRegKey("UserName", Username);
+            ConfigInfo.WriteRegKey("Password", Password);
+            ConfigInfo.WriteRegKey("HostName", HostName);
+            if (IP != null && IP.ToString() != "")
+            {
+                ConfigInfo.WriteRegKey("IP", IP);
+            }
+            if (TimeUpdate != null && TimeUpdate.ToString() != "")
+            {
+                ConfigInfo.WriteRegKey("TimeUpdate", TimeUpdate);
+            }
+        }
+
+
+        public static void SaveRegID(string DeviceID)
+        {
+            WriteRegKey("DeviceID", DeviceID);
+        }
+
+        /// <summary>
+        /// Creates the subkey under the current user on first use, so the first save needs no
+        /// setup.
+        /// </summary>
+        public static bool WriteRegKey(string keyName, object value)
+        {
+            RegistryKey rk = Registry.CurrentUser;
+            RegistryKey sk1 = rk.CreateSubKey("ConfigFastDDNS\\FastDDNSConfig-Register");
+            // The value type follows the runtime type of value; a string is stored as a string
+            // value.
+            sk1.SetValue(keyName, value);
+            rk.Close();
+            return true;
+        }
+
+        /// <summary>
+        /// Reads every setting back from the registry; a value that is missing or empty becomes ""
+        /// rather than null, so callers can compare against "" without a null check.
+        /// </summary>
+        public static void GetInfo()
+        {
+
+            string subkey;
+            RegistryKey keyHKLM;
+            subkey = "ConfigFastDDNS\\FastDDNSConfig-Register";
+            keyHKLM = Registry.CurrentUser;
+            // CreateSubKey rather than OpenSubKey, so a first run with no saved settings still
+            // gets a key and every field ends up "".
+            keyHKLM = keyHKLM.CreateSubKey(subkey);
+            object objValueTimeUpdate = keyHKLM.GetValue("TimeUpdate");
+            object objValueUserName = keyHKLM.GetValue("UserName");
+            object objValuePassword = keyHKLM.GetValue("Password");
+            object objValueHostName = keyHKLM.GetValue("HostName");
+            object objValueDeviceID = keyHKLM.GetValue("DeviceID");
+            object objValueIP = keyHKLM.GetValue("IP");
+            keyHKLM.Close();
+            if ((objValueUserName != null) && (objValueUserName.ToString() != ""))
+                strUsername = objValueUserName.ToString();
+            else
+                strUsername = "";
+            if ((objValuePassword != null) && (objValuePassword.ToString() != ""))
+                strPassword = objValuePassword.ToString();
+            else
+                strPassword = "";
+            if ((objValueHostName != null) && (objValueHostName.ToString() != ""))
+                strHostname = objValueHostName.ToString();
+            else
+                strHostname = "";
+
+            if ((objValueIP != null) && (objValueIP.ToString() != ""))
+                strIP = objValueIP.ToString();
+            else
+                strIP = "";
+
+            if ((objValueTimeUpdate != null) && (objValueTimeUpdate.ToString() != ""))
+                strTimeUpdate = objValueTimeUpdate.ToString();
+            else
+                strTimeUpdate = "";
+
+            if ((objValueDeviceID != null) && (objValueDeviceID.ToString() != ""))
+                DeviceID = objValueDeviceID.ToString();
+            else
+                DeviceID = "";
+        }
+    }
+}
