@@ -1,3 +1,5 @@
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace FastDDNS.net
@@ -24,7 +26,8 @@ namespace FastDDNS.net
         {
             //Lưu vào Registry
             ConfigInfo.WriteRegKey("UserName", Username);
-            ConfigInfo.WriteRegKey("Password", Password);
+            // The password is stored encrypted for the current user, not as plain text.
+            ConfigInfo.WriteRegKey("Password", ProtectedData.Protect(Encoding.UTF8.GetBytes(Password), null, DataProtectionScope.CurrentUser));
             ConfigInfo.WriteRegKey("HostName", HostName);
             if (IP != null && IP.ToString() != "")
             {
@@ -53,7 +56,7 @@ namespace FastDDNS.net
             // The value type follows the runtime type of value; a string is stored as a string
             // value.
             sk1.SetValue(keyName, value);
-            rk.Close();
+            sk1.Close();
             return true;
         }
 
@@ -77,6 +80,9 @@ namespace FastDDNS.net
             object objValueHostName = keyHKLM.GetValue("HostName");
             object objValueDeviceID = keyHKLM.GetValue("DeviceID");
             object objValueIP = keyHKLM.GetValue("IP");
+            // A password saved before it was encrypted is still a plain string.
+            if (objValuePassword is byte[])
+                objValuePassword = Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])objValuePassword, null, DataProtectionScope.CurrentUser));
             keyHKLM.Close();
             if ((objValueUserName != null) && (objValueUserName.ToString() != ""))
                 strUsername = objValueUserName.ToString();

@@ -1,3 +1,4 @@
+using System.Text;
 using Microsoft.Win32;
 using Xunit;
 
@@ -11,7 +12,6 @@ namespace FastDDNS.net.Tests
     {
         public ConfigInfoTests()
         {
-            // Deletes the values, not the key: the library may still hold the key open.
             RegistryKey key = Registry.CurrentUser.CreateSubKey("ConfigFastDDNS\\FastDDNSConfig-Register");
             foreach (string name in key.GetValueNames())
                 key.DeleteValue(name);
@@ -23,6 +23,10 @@ namespace FastDDNS.net.Tests
         {
             ConfigInfo.SaveReg("alice", "s3cret", "home.example.net", "203.0.113.7", "10");
             ConfigInfo.SaveRegID("dev-42");
+            RegistryKey key = Registry.CurrentUser.OpenSubKey("ConfigFastDDNS\\FastDDNSConfig-Register");
+            byte[] stored = Assert.IsType<byte[]>(key.GetValue("Password"));
+            key.Close();
+            Assert.DoesNotContain("s3cret", Encoding.UTF8.GetString(stored));
             ConfigInfo.GetInfo();
             Assert.Equal("alice", ConfigInfo.strUsername);
             Assert.Equal("s3cret", ConfigInfo.strPassword);
