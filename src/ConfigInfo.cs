@@ -67,23 +67,20 @@ namespace FastDDNS.net
         public static void GetInfo()
         {
 
-            string subkey;
-            RegistryKey keyHKLM;
-            subkey = "ConfigFastDDNS\\FastDDNSConfig-Register";
-            keyHKLM = Registry.CurrentUser;
+            string subkey = "ConfigFastDDNS\\FastDDNSConfig-Register";
             // CreateSubKey rather than OpenSubKey, so a first run with no saved settings still
             // gets a key and every field ends up "".
-            keyHKLM = keyHKLM.CreateSubKey(subkey);
-            object objValueTimeUpdate = keyHKLM.GetValue("TimeUpdate");
-            object objValueUserName = keyHKLM.GetValue("UserName");
-            object objValuePassword = keyHKLM.GetValue("Password");
-            object objValueHostName = keyHKLM.GetValue("HostName");
-            object objValueDeviceID = keyHKLM.GetValue("DeviceID");
-            object objValueIP = keyHKLM.GetValue("IP");
+            RegistryKey keyHKCU = Registry.CurrentUser.CreateSubKey(subkey);
+            object objValueTimeUpdate = keyHKCU.GetValue("TimeUpdate");
+            object objValueUserName = keyHKCU.GetValue("UserName");
+            object objValuePassword = keyHKCU.GetValue("Password");
+            object objValueHostName = keyHKCU.GetValue("HostName");
+            object objValueDeviceID = keyHKCU.GetValue("DeviceID");
+            object objValueIP = keyHKCU.GetValue("IP");
             // A password saved before it was encrypted is still a plain string.
             if (objValuePassword is byte[])
                 objValuePassword = Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])objValuePassword, null, DataProtectionScope.CurrentUser));
-            keyHKLM.Close();
+            keyHKCU.Close();
             if ((objValueUserName != null) && (objValueUserName.ToString() != ""))
                 strUsername = objValueUserName.ToString();
             else
