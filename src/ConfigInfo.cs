@@ -51,12 +51,11 @@ namespace FastDDNS.net
         /// </summary>
         public static bool WriteRegKey(string keyName, object value)
         {
-            RegistryKey rk = Registry.CurrentUser;
-            RegistryKey sk1 = rk.CreateSubKey("ConfigFastDDNS\\FastDDNSConfig-Register");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("ConfigFastDDNS\\FastDDNSConfig-Register");
             // The value type follows the runtime type of value; a string is stored as a string
             // value.
-            sk1.SetValue(keyName, value);
-            sk1.Close();
+            key.SetValue(keyName, value);
+            key.Close();
             return true;
         }
 
